@@ -1,3 +1,4 @@
+using System;
 using System.ServiceModel;
 using System.Collections.Generic;
 using System.Threading;
@@ -112,6 +113,23 @@ namespace MyService
             // Wrapping the list in an ObservableCollection fixes the contract's return type; the
             // ten books are rebuilt on every call and come back in BookId order, 1 to 10.
             return new ObservableCollection <Book> (result);
+        }
+    }
+
+    class Program
+    {
+        /// <summary>
+        /// Hosts BookService at the base address that App.config gives, until Enter is pressed.
+        /// </summary>
+        static void Main()
+        {
+            using (var host = new ServiceHost(typeof(BookService)))
+            {
+                host.Open();
+                Console.WriteLine("BookService runs at {0}", host.BaseAddresses[0]);
+                Console.WriteLine("Press Enter to stop.");
+                Console.ReadLine();
+            }
         }
     }
 
